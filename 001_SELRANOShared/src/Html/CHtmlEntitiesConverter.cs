@@ -208,7 +208,7 @@ namespace SELRANO.Shared.Html
 			// mathematical symbols
 			m_entities.Add("forall", (int)8704);	//for all
 			m_entities.Add("part", (int)8706);	//partial differential
-			m_entities.Add("exists", (int)8707);	//there exists
+			m_entities.Add("exist", (int)8707);	//there exists
 			m_entities.Add("empty", (int)8709);	//empty set = null set = diameter
 			m_entities.Add("nabla", (int)8711);	//nabla = backward difference
 			m_entities.Add("isin", (int)8712);	//element of

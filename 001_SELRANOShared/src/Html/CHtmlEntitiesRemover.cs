@@ -22,10 +22,10 @@ namespace SELRANO.Shared.Html
 		private static volatile CHtmlEntitiesRemover m_instance;
 
 		/// <summary>
-		/// \w excludes '#', so numeric forms such as "&amp;#34;" are not matched and stay as they
-		/// are. Only the CRLF pair is matched; a lone LF or CR stays.
+		/// One optional '#' after the '&amp;' lets numeric forms such as "&amp;#34;" match too.
+		/// Only the CRLF pair is matched; a lone LF or CR stays.
 		/// </summary>
-		protected Regex  m_regex = new Regex(@"(?<entity>&\w+;)|(?<newline>\r\n)", RegexOptions.IgnoreCase);
+		protected Regex  m_regex = new Regex(@"(?<entity>&#?\w+;)|(?<newline>\r\n)", RegexOptions.IgnoreCase);
 		protected CHtmlEntitiesContainer m_mapReplacedEntities;
 		protected Int32 m_iCompressedChars;
 

@@ -37,7 +37,7 @@ namespace SELRANO.Shared.HtmlDom
 				{
 					CHtmlFragmentTag tag = (CHtmlFragmentTag)frag;			// parsed tag from text 
 					CHtmlFragmentTagEx tagex = null;						// will create a corresponding descendant of CHtmlFragmentTagEx
-					// Only body, img and span get richer objects and take part in open/close
+					// Only body, img, span and div get richer objects and take part in open/close
 					// matching; every other tag is added as parsed.
 					switch(tag.TagName.Trim().ToLower())
 					{
@@ -49,6 +49,9 @@ namespace SELRANO.Shared.HtmlDom
 							break;
 						case "span":
 							tagex = new CHtmlFragmentTagEx(tag.TagName, tag.Value, tag.Index, tag.Length);
+							break;
+						case "div":
+							tagex = new CHtmlFragmentTagDiv(tag.TagName, tag.Value, tag.Index, tag.Length);
 							break;
 						default:
 							Add(tag);
