@@ -32,10 +32,12 @@ namespace SELRANO.Shared.Examples
 					body.RemoveStationeryParameters();
 					Console.WriteLine("\twithout stationery: {0}", body.Value);
 				}
-				if(fragment is CHtmlFragmentTagImg)
-					Console.WriteLine("\tsource image: {0}", ((CHtmlFragmentTagImg)fragment).SourceImage);
-				if(fragment is CHtmlFragmentTagDiv)
-					Console.WriteLine("\tclass name: {0}", ((CHtmlFragmentTagDiv)fragment).ClassName);
+				CHtmlFragmentTagImg img = fragment as CHtmlFragmentTagImg;
+				if(img != null)
+					Console.WriteLine("\tsource image: {0}", img.SourceImage);
+				CHtmlFragmentTagDiv div = fragment as CHtmlFragmentTagDiv;
+				if(div != null)
+					Console.WriteLine("\tclass name: {0}", div.ClassName);
 				CHtmlFragmentText text = fragment as CHtmlFragmentText;
 				if(text != null)
 				{
