@@ -42,6 +42,11 @@ namespace SELRANO.Shared.Tests
 			Assert.Equal("ab", result.PureText);
 			Assert.Equal(2, result.CompressedCharsInRange(0, 2));
 
+			// replacements that meet at one output position share its entry
+			result = CHtmlEntitiesRemover.Instance.Proceed("a\r\n\r\n&amp;b");
+			Assert.Equal("a&b", result.PureText);
+			Assert.Equal(8, result.CompressedCharsInRange(1, 1));
+
 			// the unknown entity neither changes nor shifts the map
 			result = CHtmlEntitiesRemover.Instance.Proceed("&foo;&amp;");
 			Assert.Equal("&foo;&", result.PureText);
@@ -149,6 +154,10 @@ namespace SELRANO.Shared.Tests
 			body.RemoveStationeryParameters();
 			Assert.Equal("<body text=black >", body.Value);
 			Assert.Null(body.GetParameterValue("bgcolor"));
+
+			// a repeated name keeps its first value
+			doc.Load("<body text=black text=red>");
+			Assert.Equal("black", Assert.IsType<CHtmlFragmentTagBody>(doc[0]).GetParameterValue("text"));
 		}
 
 		[Fact]

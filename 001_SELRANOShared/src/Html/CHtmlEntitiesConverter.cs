@@ -74,7 +74,7 @@ namespace SELRANO.Shared.Html
 				return res;
 			}
 			// if character is not from static map, try use simple method
-			if (strHtmlEntity[0] != 'x')
+			if (strHtmlEntity[0] != 'x' && strHtmlEntity[0] != 'X')
 			{
 				// convert number in string to decimal
 				iValue = Convert.ToInt32(strHtmlEntity);
@@ -84,8 +84,8 @@ namespace SELRANO.Shared.Html
 			else
 			{
 				// this is a character in HEX form
-				// remove 'x' character
-				strHtmlEntity = strHtmlEntity.Replace("x", "");
+				// remove 'x' or 'X' character
+				strHtmlEntity = strHtmlEntity.Substring(1);
 				iValue = Convert.ToInt32(strHtmlEntity, 16);
 				// ConvertFromUtf32 throws for values above 0x10FFFF and for surrogate code points.
 				// Code points above 0xFFFF give two chars.
@@ -330,8 +330,13 @@ namespace SELRANO.Shared.Html
 			m_entities.Add("lsaquo", (int)8249);	//Single left-pointing angle quotation mark
 			m_entities.Add("rsaquo", (int)8250);	//Single right-pointing angle quotation mark
 			m_entities.Add("oline", (int)8254);	//Overline = spacing overscore
+			m_entities.Add("frasl", (int)8260);	//Fraction slash
 			m_entities.Add("euro", (int)8364);	//Euro sign
+			m_entities.Add("image", (int)8465);	//Black-letter capital I = imaginary part
+			m_entities.Add("weierp", (int)8472);	//Script capital P = power set
+			m_entities.Add("real", (int)8476);	//Black-letter capital R = real part symbol
 			m_entities.Add("trade", (int)8482);	//Trade mark sign
+			m_entities.Add("alefsym", (int)8501);	//Alef symbol = first transfinite cardinal
 			//-- Arrows
 			m_entities.Add("larr", (int)8592);	//Leftwards arrow
 			m_entities.Add("uarr", (int)8593);	//Upwards arrow
@@ -339,10 +344,17 @@ namespace SELRANO.Shared.Html
 			m_entities.Add("darr", (int)8595);	//Downwards arrow
 			m_entities.Add("harr", (int)8596);	//Left right arrow
 			m_entities.Add("crarr", (int)8629);	//Downwards arrow with corner leftwards
+			m_entities.Add("lArr", (int)8656);	//Leftwards double arrow
+			m_entities.Add("uArr", (int)8657);	//Upwards double arrow
+			m_entities.Add("rArr", (int)8658);	//Rightwards double arrow
+			m_entities.Add("dArr", (int)8659);	//Downwards double arrow
+			m_entities.Add("hArr", (int)8660);	//Left right double arrow
 			m_entities.Add("lceil", (int)8968);	//	Left ceiling = APL upstile
 			m_entities.Add("rceil", (int)8969);	//Right ceiling
 			m_entities.Add("lfloor", (int)8970);	//Left floor = APL downstile
 			m_entities.Add("rfloor", (int)8971);	//Right floor
+			m_entities.Add("lang", (int)9001);	//Left-pointing angle bracket = bra
+			m_entities.Add("rang", (int)9002);	//Right-pointing angle bracket = ket
 			m_entities.Add("loz", (int)9674);	//Lozenge
 			m_entities.Add("spades", (int)9824);	//Black spade suit
 			m_entities.Add("clubs", (int)9827);	//Black club suit = shamrock

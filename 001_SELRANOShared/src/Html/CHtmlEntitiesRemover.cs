@@ -82,7 +82,7 @@ namespace SELRANO.Shared.Html
 					// The key is the position in the output. For "a&amp;b&lt;c", "&amp;" at 1 gets
 					// key 1 and the count becomes 4. "&lt;" at 7 gets key 3, which is where '<'
 					// sits in "a&b<c".
-					m_mapReplacedEntities.Add(match.Index - m_iCompressedChars, sEntityDesc);
+					AddReplacedEntity(match.Index - m_iCompressedChars, sEntityDesc);
 					m_iCompressedChars += sEntityDesc.CharsCompressed;
 					return strReplaceMent;
 				}
@@ -97,7 +97,7 @@ namespace SELRANO.Shared.Html
 					sEntityDesc.Value = sEntityValue;
 					// The CRLF is removed entirely, so both of its chars count as lost.
 					sEntityDesc.CharsCompressed = sEntityValue.Length;
-					m_mapReplacedEntities.Add(match.Index - m_iCompressedChars, sEntityDesc);
+					AddReplacedEntity(match.Index - m_iCompressedChars, sEntityDesc);
 					m_iCompressedChars += sEntityDesc.CharsCompressed;
 					return "";
 				}
@@ -108,6 +108,19 @@ namespace SELRANO.Shared.Html
 			}
 
 			return match.Value;
+		}
+	
+		// A CRLF removed right before another CRLF or an entity leaves both at one output
+		// position, so they share its entry: their input text is joined and their losses summed.
+		private void AddReplacedEntity(int iKey, SEntityDesc sEntityDesc)
+		{
+			SEntityDesc sEntityDescPrev;
+			if(m_mapReplacedEntities.TryGetValue(iKey, out sEntityDescPrev))
+			{
+				sEntityDesc.Value = sEntityDescPrev.Value + sEntityDesc.Value;
+				sEntityDesc.CharsCompressed += sEntityDescPrev.CharsCompressed;
+			}
+			m_mapReplacedEntities[iKey] = sEntityDesc;
 		}
 	
 		public static CHtmlEntitiesRemover Instance

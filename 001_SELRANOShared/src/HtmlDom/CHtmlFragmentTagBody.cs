@@ -34,9 +34,8 @@ namespace SELRANO.Shared.HtmlDom
 				Group parameterValue = match.Groups["paramValue"];
 				if(parameterName != null && parameterValue != null)
 				{
-					// Names are case-sensitive. A body tag that repeats an attribute name makes
-					// Add throw, which fails the constructor.
-					m_mapParameters.Add(parameterName.Value.Trim(), parameterValue.Value.Trim());
+					// Names are case-sensitive. A repeated name keeps its first value.
+					m_mapParameters.TryAdd(parameterName.Value.Trim(), parameterValue.Value.Trim());
 				}
 			}
 		}
