@@ -71,7 +71,7 @@ namespace SELRANO.Shared.Html
 					string entityValue = match.Value;
 					
 					// calculate replacement
-					string strReplaceMent = CHtmlEntitiesConverter.Instance.EntityToString(entityValue);	
+					string strReplacement = CHtmlEntitiesConverter.Instance.EntityToString(entityValue);	
 					if(m_mapReplacedEntities == null)
 						m_mapReplacedEntities = new CHtmlEntitiesContainer();
 					SEntityDesc sEntityDesc;
@@ -84,7 +84,7 @@ namespace SELRANO.Shared.Html
 					// sits in "a&b<c".
 					AddReplacedEntity(match.Index - m_iCompressedChars, sEntityDesc);
 					m_iCompressedChars += sEntityDesc.CharsCompressed;
-					return strReplaceMent;
+					return strReplacement;
 				}
                                
 				// process regular '\r\n' entry; this should be threated as entity for calculation purposes

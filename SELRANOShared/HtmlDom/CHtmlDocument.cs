@@ -24,9 +24,9 @@ namespace SELRANO.Shared.HtmlDom
 			// it.
 			Clear();
 
-			CHtmlStripper html = new CHtmlStripper();
-			html.Proceed(strHtml);
-			List<IPositionedTextFragment> arrFragments = html.Result;
+			CHtmlStripper stripper = new CHtmlStripper();
+			stripper.Proceed(strHtml);
+			List<IPositionedTextFragment> arrFragments = stripper.Result;
 			CHtmlTagStacksContainer tagsStacks = new CHtmlTagStacksContainer();
 
 			foreach(IPositionedTextFragment frag in arrFragments)

@@ -20,10 +20,10 @@ namespace SELRANO.Shared.HtmlDom
 			}
 
 			// Only the first class= counts. ClassName stays empty when there is none.
-			Match matches =  m_regex.Match(strValue); 
-			if(matches != null && matches.Success)
+			Match match =  m_regex.Match(strValue); 
+			if(match != null && match.Success)
 			{
-				Group classname = matches.Groups["className"];
+				Group classname = match.Groups["className"];
 				if(classname != null)
 				{
 					m_strClassName = classname.Value;

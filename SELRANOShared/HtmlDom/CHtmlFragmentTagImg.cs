@@ -17,10 +17,10 @@ namespace SELRANO.Shared.HtmlDom
 
 			// Only the first src= is taken. There must be no space before the value, and any
 			// double quotes are kept in it. Without a match SourceImage stays null.
-			Match matches =  m_regex.Match(strValue); 
-			if(matches != null && matches.Success)
+			Match match =  m_regex.Match(strValue); 
+			if(match != null && match.Success)
 			{
-				Group source = matches.Groups["source"];
+				Group source = match.Groups["source"];
 				if(source != null)
 				{
 					m_strSourceImage = source.Value;
