@@ -70,16 +70,14 @@ namespace SELRANO.Shared.Html
 			// try to search in static map
 			if (m_entities.TryGetValue(strHtmlEntity, out iValue))
 			{
-				string res = Char.ConvertFromUtf32(iValue);
-				return res;
+				return Char.ConvertFromUtf32(iValue);
 			}
 			// if character is not from static map, try use simple method
 			if (strHtmlEntity[0] != 'x' && strHtmlEntity[0] != 'X')
 			{
 				// convert number in string to decimal
 				iValue = Convert.ToInt32(strHtmlEntity);
-				string res = Char.ConvertFromUtf32(iValue);
-				return res;
+				return Char.ConvertFromUtf32(iValue);
 			}
 			else
 			{
@@ -89,8 +87,7 @@ namespace SELRANO.Shared.Html
 				iValue = Convert.ToInt32(strHtmlEntity, 16);
 				// ConvertFromUtf32 throws for values above 0x10FFFF and for surrogate code points.
 				// Code points above 0xFFFF give two chars.
-				string res = Char.ConvertFromUtf32(iValue);
-				return res;
+				return Char.ConvertFromUtf32(iValue);
 			}
 			
 		}

@@ -82,8 +82,7 @@ namespace SELRANO.Shared.Html
 							return;					
 					}
 					// add current tag
-					GroupCollection col = curMatch.Groups;
-					Group gTagName = col["TagName"];
+					Group gTagName = curMatch.Groups["TagName"];
 					// Stays empty when the TagName group did not capture.
 					string sTagName = "";
 					if(gTagName != null)
